@@ -24,9 +24,10 @@ namespace YAXBPC
 
         public bool Write(string name, string value)
         {
-            // Load splits each line at its first '=' and at line breaks, so such names could not
-            // be read back.
-            if (name.Contains("=") || name.Contains("\r") || name.Contains("\n"))
+            // Load splits each line at its first '=' and at line breaks, so such names, and values
+            // with line breaks, could not be read back.
+            if (name.Contains("=") || name.Contains("\r") || name.Contains("\n") ||
+                value.Contains("\r") || value.Contains("\n"))
                 return false;
 
             int i = names.IndexOf(name);
@@ -103,9 +104,9 @@ namespace YAXBPC
             return r;
         }
 
-        public void Close()
+        public string Close()
         {
-            Flush();
+            return Flush();
         }
     }
 }

@@ -23,6 +23,7 @@ namespace YAXBPC
             Database db = new Database(file);
             db.Write("b", "1");
             db.Write("a", "x=y");
+            Assert.False(db.Write("c", "x\nd=1"));
             db.Close();
             Assert.Equal("b=1\na=x=y\n", File.ReadAllText(file));
             Database back = new Database(file);
