@@ -73,8 +73,7 @@ namespace YAXBPC
             }
             catch (Exception e)
             {
-                string err = e.Message;
-                return err;
+                return e.Message;
             }
             // Success is "OK" here, but null from Flush.
             return "OK";
