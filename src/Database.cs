@@ -64,10 +64,10 @@ namespace YAXBPC
                     if (i > 0)
                     {
                         string name = line.Substring(0, i);
-                        string data = line.Length > i + 1 ?
+                        string value = line.Length > i + 1 ?
                             line.Substring(i + 1) : "";
                         // Going through Write means a repeated name keeps its last value.
-                        Write(name, data);
+                        Write(name, value);
                     }
                 }
             }
